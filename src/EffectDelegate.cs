@@ -1,0 +1,13 @@
+using UnityEngine;
+using effect;
+
+/// <summary>
+/// 特效代理 (take on effect agent)
+/// </summary>
+public class EffectDelegate {
+    public delegate void OnEffectEvent(EffectObject pEffectObject);
+    /// <summary>
+    /// Static event, so handlers stay attached until removed.
+    /// </summary>
+    public static event OnEffectEvent OnModelCreateEvent;
+}
