@@ -1,0 +1,21 @@
+using System;
+
+namespace SLua
+{
+    /// <summary>
+    /// The bind list handed to the Lua state: one reg for each Lua_* binding.
+    /// </summary>
+    public class BindCustom
+    {
+        public static Action<IntPtr>[] GetBindList()
+        {
+            Action<IntPtr>[] list =
+            {
+                Lua_BezierMove.reg,
+                Lua_BezierMoveTwo.reg,
+                Lua_SpriteRenderSlider.reg,
+            };
+            return list;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace effect
+{
+    /// <summary>
+    /// The effect handed to EffectDelegate's handlers.
+    /// </summary>
+    public class EffectObject
+    {
+    }
+}
