@@ -13,6 +13,7 @@ namespace SLua
             {
                 Lua_BezierMove.reg,
                 Lua_BezierMoveTwo.reg,
+                Lua_ClientDefine.reg,
                 Lua_SpriteRenderSlider.reg,
             };
             return list;
