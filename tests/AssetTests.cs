@@ -3,9 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Reflection;
-using System.Threading;
 using assetloader;
 using sound;
 using UnityEngine;
@@ -209,48 +207,12 @@ public class AssetTests : IDisposable
     public void ActivityImagesComeFromTheServerMemoryOrDisk()
     {
         byte[] png = { 137, 80, 78, 71, 1, 2, 3 };
-        HttpListener server = new HttpListener();
-        int port = 0;
-        for (int p = 18231; port == 0; p++)
-        {
-            try
-            {
-                server = new HttpListener();
-                server.Prefixes.Add("http://127.0.0.1:" + p + "/");
-                server.Start();
-                port = p;
-            }
-            catch (HttpListenerException) { }
-        }
-        new Thread(() =>
-        {
-            while (server.IsListening)
-            {
-                try
-                {
-                    HttpListenerContext ctx = server.GetContext();
-                    bool found = ctx.Request.Url.AbsolutePath == "/img/pic.png";
-                    ctx.Response.StatusCode = found ? 200 : 404;
-                    if (found)
-                        ctx.Response.OutputStream.Write(png, 0, png.Length);
-                    ctx.Response.Close();
-                }
-                catch (Exception) { }
-            }
-        }) { IsBackground = true }.Start();
-
-        string url = "http://127.0.0.1:" + port + "/img/pic.png";
+        bool serving = true;
+        string host = Host.Serve(path => path == "/img/pic.png" && serving ? (200, png) : (404, new byte[0]));
+        string url = host + "/img/pic.png";
         var got = new List<(int, Texture2D)>();
         QuanoRia_AsyncHttpUpDown.delegateOnDownTextureFinsh cb = (code, tex) => got.Add((code, tex));
-        Func<int, bool> wait = n =>
-        {
-            for (int i = 0; i < 200 && got.Count < n; i++)
-            {
-                Thread.Sleep(10);
-                Host.Frames(1);
-            }
-            return got.Count == n;
-        };
+        Func<int, bool> wait = n => Host.Until(() => got.Count >= n) && got.Count == n;
         ActivityImageDowloader dl = ActivityImageDowloader.getInstance();
         dl.InitData();
         dl.GetActivityTexture(url, cb);
@@ -264,7 +226,7 @@ public class AssetTests : IDisposable
         dl.GetActivityTexture(url, cb);
         Assert.Same(got[0].Item2, got[1].Item2);
 
-        server.Stop();
+        serving = false;
         ((Dictionary<string, Texture2D>)typeof(ActivityImageDowloader).GetField("savePicList", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
         dl.InitData();
         dl.GetActivityTexture(url, cb);
@@ -272,7 +234,7 @@ public class AssetTests : IDisposable
         Assert.Equal(0, got[2].Item1);
         Assert.Equal(png, got[2].Item2.EncodeToPNG());
 
-        dl.GetActivityTexture("http://127.0.0.1:" + port + "/img/gone.png", cb);
+        dl.GetActivityTexture(host + "/img/gone.png", cb);
         Assert.True(wait(4));
         Assert.Equal((1, (Texture2D)null), got[3]);
         dl.GetActivityTexture("", cb);

@@ -1,6 +1,8 @@
 // What the tests share: frames run one at a time through the stand-in, so no two tests run at once.
 using System;
 using System.IO;
+using System.Net;
+using System.Threading;
 using SLua;
 using UnityEngine;
 using Xunit;
@@ -60,5 +62,51 @@ static class Host
         string dir = Path.Combine(Path.GetTempPath(), "tests-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(dir);
         return dir;
+    }
+
+    /// <summary>
+    /// An HTTP server on 127.0.0.1 that answers each path with serve's status and body, or
+    /// never answers when serve gives null. Gives the base URL.
+    /// </summary>
+    public static string Serve(Func<string, (int, byte[])?> serve)
+    {
+        for (int port = 18231; ; port++)
+        {
+            HttpListener server = new HttpListener();
+            server.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            try
+            {
+                server.Start();
+            }
+            catch (HttpListenerException)
+            {
+                continue;
+            }
+            new Thread(() =>
+            {
+                while (true)
+                {
+                    HttpListenerContext ctx = server.GetContext();
+                    (int, byte[])? answer = serve(ctx.Request.Url.AbsolutePath);
+                    if (answer == null)
+                        continue;
+                    ctx.Response.StatusCode = answer.Value.Item1;
+                    ctx.Response.OutputStream.Write(answer.Value.Item2, 0, answer.Value.Item2.Length);
+                    ctx.Response.Close();
+                }
+            }) { IsBackground = true }.Start();
+            return "http://127.0.0.1:" + port;
+        }
+    }
+
+    /// <summary>Runs frames until done, letting background work go on between them.</summary>
+    public static bool Until(Func<bool> done, int tries = 300)
+    {
+        for (int i = 0; i < tries && !done(); i++)
+        {
+            Thread.Sleep(10);
+            Frames(1);
+        }
+        return done();
     }
 }

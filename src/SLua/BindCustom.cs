@@ -15,6 +15,7 @@ namespace SLua
                 Lua_BezierMoveTwo.reg,
                 Lua_ClientDefine.reg,
                 Lua_SpriteRenderSlider.reg,
+                Lua_sdk_SDKManager.reg,
             };
             return list;
         }
