@@ -14,6 +14,10 @@ namespace SLua
                 Lua_BezierMove.reg,
                 Lua_BezierMoveTwo.reg,
                 Lua_ClientDefine.reg,
+                Lua_DragEvent.reg,
+                Lua_MouseEventMono.reg,
+                Lua_TabViewScroll.reg,
+                Lua_LabelRunning2.reg,
                 Lua_SpriteRenderSlider.reg,
                 Lua_sdk_SDKManager.reg,
             };
