@@ -103,9 +103,11 @@ public class WidgetTests
         GameObject go = new GameObject("listener");
         SliderListenerMono listener = go.AddComponent<SliderListenerMono>();
         listener.slider = new GameObject("slider").AddComponent<Slider>();
+        // Far to the left of anything another test made.
+        listener.slider.transform.position = new Vector3(-1e6f, 0, 0);
         GameObject right = new GameObject("right");
         right.AddComponent<Button>();
-        right.transform.position = new Vector3(50, 0, 0);
+        right.transform.position = new Vector3(-1e6f + 50, 0, 0);
         var values = new List<(GameObject, float)>();
         int rights = 0, lefts = 0;
         listener.onValueChanged = (obj, v) => values.Add((obj, v));

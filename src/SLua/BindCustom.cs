@@ -18,6 +18,8 @@ namespace SLua
                 Lua_MouseEventMono.reg,
                 Lua_TabViewScroll.reg,
                 Lua_LabelRunning2.reg,
+                Lua_BattlePVPRecord.reg,
+                Lua_Monkey.reg,
                 Lua_SpriteRenderSlider.reg,
                 Lua_sdk_SDKManager.reg,
             };
