@@ -339,7 +339,7 @@ public class TopOnAdManager : MonoBehaviour {
 		if (isTopOn) {
 			Banner.initBanner(codeId,width);
 		} else {
-			SDKManager.getInstance().CommonSDKInterface.MADInitBanner(4,codeId,timeOut);
+			SDKManager.getInstance().CommonSDKInterface.MADInitBanner(4,codeId,intervalT);
 		}
 
 	}

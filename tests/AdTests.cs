@@ -26,6 +26,7 @@ public class AdTests : IDisposable
     {
         TopOnAdManager.isTopOn = true;
         TopOnAdManager.timeOut = 30;
+        TopOnAdManager.intervalT = 30;
         TopOnAdManager.isSendGdt = false;
         sdk.SDKManager.VideoReportUrl = "";
     }
@@ -197,6 +198,7 @@ public class AdTests : IDisposable
     public void WithoutTopOnEachCallReachesTheActivity()
     {
         TopOnAdManager.isTopOn = false;
+        TopOnAdManager.intervalT = 45;
         sdk.SDKManager.VideoReportUrl = "http://127.0.0.1/report";
         TopOnAdManager.initSDK("app1", "key1", "p1", "ch1", false);
         TopOnAdManager.initFeed("f");
@@ -235,7 +237,7 @@ public class AdTests : IDisposable
             "MADFeedGetWidth()", "MADFeedGetHeight()",
             "MADInitVideo(2,v,30)", "MADLoadVideo(x2,u2)", "MADShowVideo(u2)", "MADIsVideoReady()", "MADIsVideoLoading()",
             "MADInitInterAd(3,i,30)", "MADLoadInter()", "MADShowInter()", "MADIsInterReady()", "MADIsInterLoading()",
-            "MADInitBanner(4,b,30)", "MADLoadBanner()", "MADShowBanner(150)", "MADShowBanner(7)", "MADRemoveBanner()",
+            "MADInitBanner(4,b,45)", "MADLoadBanner()", "MADShowBanner(150)", "MADShowBanner(7)", "MADRemoveBanner()",
             "MADHideBanner()", "MADReshowBanner()", "MADBannerIsReady()", "MADBannerLoading()",
         }, Calls());
     }
