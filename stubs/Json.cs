@@ -23,7 +23,6 @@ public class JSONObject
 
     public void AddField(string name, string val) { obj[name] = val; }
     public void AddField(string name, int val) { obj[name] = val; }
-    public void AddField(string name, float val) { obj[name] = val; }
     public void AddField(string name, bool val) { obj[name] = val; }
 
     /// <summary>Each field as text: strings as they are, other values as JSON.</summary>

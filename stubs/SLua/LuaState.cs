@@ -119,7 +119,16 @@ reg.slua_fn = setmetatable({}, { __mode = 'k' })
         static int ToString_(IntPtr l)
         {
             object o = LuaObject.objectAt(l, 1);
-            Lua.FromIntPtr(l).PushString(o == null ? "userdata" : o.ToString());
+            string s;
+            try
+            {
+                s = o == null ? "userdata" : o.ToString();
+            }
+            catch (Exception e)
+            {
+                s = e.Message;
+            }
+            Lua.FromIntPtr(l).PushString(s);
             return 1;
         }
 

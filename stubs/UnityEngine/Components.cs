@@ -8,7 +8,6 @@ namespace UnityEngine
 
     public struct CharacterInfo
     {
-        public int index;
         public int advance;
     }
 
@@ -19,7 +18,7 @@ namespace UnityEngine
 
         public bool GetCharacterInfo(char ch, out CharacterInfo info, int size, FontStyle style)
         {
-            info = new CharacterInfo { index = ch, advance = size };
+            info = new CharacterInfo { advance = size };
             return true;
         }
     }
@@ -29,14 +28,11 @@ namespace UnityEngine
         public bool enabled = true;
     }
 
-    public enum SpriteDrawMode { Simple, Sliced, Tiled }
-
     public class SpriteRenderer : Renderer
     {
         public Sprite sprite;
         public Color color = Color.white;
         public Vector2 size = Vector2.one;
-        public SpriteDrawMode drawMode = SpriteDrawMode.Sliced;
     }
 
     public class TrailRenderer : Renderer
@@ -90,7 +86,6 @@ namespace UnityEngine
     public class AnimationState
     {
         public float length;
-        public string name;
 
         public static implicit operator bool(AnimationState s) { return s != null; }
     }
@@ -101,7 +96,7 @@ namespace UnityEngine
 
         public void AddClip(AnimationClip clip, string newName)
         {
-            states[newName] = new AnimationState { length = clip.length, name = newName };
+            states[newName] = new AnimationState { length = clip.length };
         }
 
         public AnimationState this[string name]
@@ -141,20 +136,12 @@ namespace UnityEngine
         }
     }
 
-    public enum ForceMode2D { Force, Impulse }
-
     /// <summary>Not simulated: a force adds to the velocity.</summary>
     public class Rigidbody2D : Component
     {
         public Vector2 velocity;
-        public float angularVelocity;
 
         public void AddForce(Vector2 force)
-        {
-            velocity += force;
-        }
-
-        public void AddForce(Vector2 force, ForceMode2D mode)
         {
             velocity += force;
         }
@@ -175,6 +162,5 @@ namespace UnityEngine
     public class CanvasGroup : Component
     {
         public float alpha = 1f;
-        public bool blocksRaycasts = true;
     }
 }

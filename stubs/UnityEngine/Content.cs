@@ -44,10 +44,7 @@ namespace UnityEngine
         }
     }
 
-    public class AudioClip : Object
-    {
-        public float length;
-    }
+    public class AudioClip : Object { }
 
     public class Sprite : Object { }
 
@@ -57,8 +54,6 @@ namespace UnityEngine
         public class SpriteAtlas : Object
         {
             internal List<string> sprites = new List<string>();
-
-            public int spriteCount { get { return sprites.Count; } }
 
             public Sprite GetSprite(string name)
             {

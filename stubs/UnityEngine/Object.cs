@@ -11,15 +11,6 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Class)]
     public class DisallowMultipleComponent : Attribute { }
 
-    [AttributeUsage(AttributeTargets.Field)]
-    public class SerializeField : Attribute { }
-
-    [AttributeUsage(AttributeTargets.Field)]
-    public class HeaderAttribute : Attribute
-    {
-        public HeaderAttribute(string header) { }
-    }
-
     public class Object
     {
         internal bool destroyed;
@@ -103,14 +94,13 @@ namespace UnityEngine
 
         public Transform transform { get; internal set; }
         public string tag = "Untagged";
-        public int layer;
 
         public GameObject() : this("New Game Object") { }
 
         public GameObject(string name, params Type[] components)
         {
             this.name = name;
-            Attach(new Transform(), true);
+            AttachTransform(new Transform());
             foreach (Type t in components)
                 AddComponent(t);
         }
@@ -154,7 +144,7 @@ namespace UnityEngine
             return c;
         }
 
-        internal void Attach(Transform t, bool main)
+        void AttachTransform(Transform t)
         {
             Attach(t);
             transform = t;
@@ -190,12 +180,6 @@ namespace UnityEngine
                     return found;
             }
             return default(T);
-        }
-
-        public T GetComponentInChildren<T>()
-        {
-            T[] all = GetComponentsInChildren<T>();
-            return all.Length > 0 ? all[0] : default(T);
         }
 
         public T[] GetComponentsInChildren<T>(bool includeInactive = false)
@@ -259,15 +243,15 @@ namespace UnityEngine
 
         internal GameObject Clone(Transform parent)
         {
-            GameObject copy = new GameObject(destroyedName(parent));
+            GameObject copy = new GameObject(parent == null ? name + "(Clone)" : name);
             copy.tag = tag;
             copy._activeSelf = _activeSelf;
             copy.components.Clear();
             Transform t = (Transform)transform.MemberwiseCopy();
             t.ResetLinks();
-            copy.Attach(t, true);
+            copy.AttachTransform(t);
             if (parent != null)
-                t.SetParent(parent);
+                t.SetParent(parent, false);
             foreach (Component c in components.ToList())
             {
                 if (c is Transform || c.destroyed)
@@ -275,16 +259,16 @@ namespace UnityEngine
                 Component cc = c.MemberwiseCopy();
                 copy.Attach(cc);
                 if (cc is MonoBehaviour mb)
+                {
+                    mb.coroutines = new List<Coroutine>();
+                    mb.invokes = new List<(string name, float time, int frame)>();
+                    mb.awoken = mb.started = false;
                     StandIn.Register(mb);
+                }
             }
             foreach (Transform child in transform.children.ToList())
                 child.gameObject.Clone(t);
             return copy;
-        }
-
-        string destroyedName(Transform parent)
-        {
-            return parent == null ? name + "(Clone)" : name;
         }
 
         internal override void DestroyNow()
@@ -324,7 +308,6 @@ namespace UnityEngine
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
         public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
         public T GetComponentInParent<T>() { return gameObject.GetComponentInParent<T>(); }
-        public T GetComponentInChildren<T>() { return gameObject.GetComponentInChildren<T>(); }
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return gameObject.GetComponentsInChildren<T>(includeInactive); }
         public bool CompareTag(string value) { return gameObject.CompareTag(value); }
         public void SendMessage(string methodName, object value = null) { gameObject.SendMessage(methodName, value); }
@@ -367,8 +350,8 @@ namespace UnityEngine
     {
         internal bool awoken;
         internal bool started;
-        internal readonly List<Coroutine> coroutines = new List<Coroutine>();
-        internal readonly List<(string name, float time, int frame)> invokes = new List<(string name, float time, int frame)>();
+        internal List<Coroutine> coroutines = new List<Coroutine>();
+        internal List<(string name, float time, int frame)> invokes = new List<(string name, float time, int frame)>();
 
         internal override void EnabledChanged(bool was)
         {
@@ -391,22 +374,6 @@ namespace UnityEngine
             return co;
         }
 
-        public void StopCoroutine(Coroutine co)
-        {
-            if (co != null)
-            {
-                co.done = true;
-                coroutines.Remove(co);
-            }
-        }
-
-        public void StopAllCoroutines()
-        {
-            foreach (Coroutine co in coroutines)
-                co.done = true;
-            coroutines.Clear();
-        }
-
         public void Invoke(string methodName, float time)
         {
             invokes.Add((methodName, Time.time + time, Time.frameCount));
@@ -415,16 +382,6 @@ namespace UnityEngine
         public void CancelInvoke()
         {
             invokes.Clear();
-        }
-
-        public void CancelInvoke(string methodName)
-        {
-            invokes.RemoveAll(i => i.name == methodName);
-        }
-
-        public bool IsInvoking(string methodName)
-        {
-            return invokes.Any(i => i.name == methodName);
         }
     }
 }

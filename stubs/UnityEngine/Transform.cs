@@ -1,13 +1,12 @@
 // Stand-in for Unity's Transform and RectTransform. A child's position is its parent's position
 // plus its local position; a parent's rotation and scale are not applied to it.
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
     public enum Space { World, Self }
 
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         internal Transform _parent;
         internal List<Transform> children = new List<Transform>();
@@ -88,8 +87,6 @@ namespace UnityEngine
             set { rotation = Quaternion.Euler(value); }
         }
 
-        public Vector3 forward { get { return rotation * Vector3.forward; } }
-
         public int childCount { get { return children.Count; } }
 
         public Transform GetChild(int index)
@@ -132,29 +129,10 @@ namespace UnityEngine
                 rotation = Quaternion.LookRotation(dir);
         }
 
-        public void LookAt(Transform target)
-        {
-            LookAt(target.position);
-        }
-
         /// <summary>Moves along the object's own axes.</summary>
         public void Translate(Vector3 translation)
         {
             localPosition = localPosition + rotation * translation;
-        }
-
-        public void SetAsLastSibling()
-        {
-            if (_parent != null)
-            {
-                _parent.children.Remove(this);
-                _parent.children.Add(this);
-            }
-        }
-
-        public IEnumerator GetEnumerator()
-        {
-            return new List<Transform>(children).GetEnumerator();
         }
     }
 

@@ -31,7 +31,6 @@ namespace UnityEngine.Events
         readonly List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
 
         public void AddListener(UnityAction<T0> call) { listeners.Add(call); }
-        public void RemoveListener(UnityAction<T0> call) { listeners.Remove(call); }
 
         public void Invoke(T0 arg0)
         {
@@ -58,7 +57,6 @@ namespace UnityEngine.EventSystems
 
         public Vector2 position { get; set; }
         public Vector2 delta { get; set; }
-        public Vector2 pressPosition { get; set; }
     }
 
     public interface IEventSystemHandler { }
@@ -143,14 +141,13 @@ namespace UnityEngine.UI
     public class Selectable : UIBehaviour
     {
         static readonly List<Selectable> all = new List<Selectable>();
-        public bool interactable = true;
 
         void OnEnable() { all.Add(this); }
         void OnDisable() { all.Remove(this); }
 
         Selectable FindSelectable(Vector3 dir)
         {
-            return all.Where(s => s != this && s.isActiveAndEnabled && s.interactable
+            return all.Where(s => s != this && s.isActiveAndEnabled
                     && Vector3.Dot(s.transform.position - transform.position, dir) > 0f)
                 .OrderBy(s => Vector3.Distance(s.transform.position, transform.position))
                 .FirstOrDefault();
@@ -177,13 +174,6 @@ namespace UnityEngine.UI
     public class ScrollRect : UIBehaviour
     {
         public RectTransform content;
-        public bool horizontal = true;
-        public Vector2 velocity;
-
-        public void StopMovement()
-        {
-            velocity = Vector2.zero;
-        }
     }
 }
 
