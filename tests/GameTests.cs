@@ -30,11 +30,13 @@ public class GameTests
         Host.Run("battle:CreateRecord_Update(0.5)");
         Assert.Equal(new[] { "1,1,3,5", "1,2,3,5", "1,3,1,4", "2,1,3,5", "2,2,4,5", "2,4,1,4", "3,1,4,5" }, File.ReadAllLines(file));
 
-        Assert.Equal("-1,1,true,false,-1", Host.Run(@"
+        File.WriteAllText(file + ".bad", "1,1,3,5\n1,one,3,5\n");
+        Assert.Equal("-1,1,true,false,false,-1", Host.Run(@"
             local loads = {}
             battle.loadComplete = function(ok) table.insert(loads, tostring(ok)) end
             battle:ReadFromFile(recordFile)
             battle:ReadFromFile(recordFile .. '.missing')
+            battle:ReadFromFile(recordFile .. '.bad')
             local after = battle:selectTarget(seeker1) .. ',' .. battle:selectTarget(seeker2)
             battle:ClearHeroBattleData()
             return after .. ',' .. table.concat(loads, ',') .. ',' .. battle:selectTarget(seeker2)"));
