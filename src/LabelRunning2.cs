@@ -4,7 +4,7 @@ using SLua;
 
 /// <summary>
 /// A number label that runs from its value to a new one over RunTime, scaled up to RunningScale
-/// while it runs.
+/// while it runs; the scale eases over ScaleTime.
 /// </summary>
 [CustomLuaClass]
 public class LabelRunning2 : MonoBehaviour
@@ -28,10 +28,11 @@ public class LabelRunning2 : MonoBehaviour
             TargetLabel.text = value.ToString();
     }
 
+    /// <summary>Eases the label's scale to scale over ScaleTime.</summary>
     void SetScale(float scale)
     {
         if (TargetLabel != null)
-            TargetLabel.transform.localScale = Vector3.one * scale;
+            iTween.ScaleTo(TargetLabel.gameObject, Vector3.one * scale, ScaleTime);
     }
 
     public void SetValue(int value)

@@ -3,7 +3,7 @@ using UnityEngine;
 using SLua;
 
 /// <summary>
-/// The jumping player: jumps from the ground while in game, scores once for each plane it lands on,
+/// The jumping player: jumps from the ground while in game, scores once for each plane it lands on in a game,
 /// and dies on anything tagged Dead.
 /// </summary>
 [CustomLuaClass]
@@ -50,7 +50,7 @@ public class Monkey : MonoBehaviour
                 groundEvent(score);
             if (planeEvent != null)
                 planeEvent(collision.gameObject);
-            if (landedPlanes.Add(collision.gameObject))
+            if (isGame && landedPlanes.Add(collision.gameObject))
             {
                 score++;
                 if (scoreEvent != null)

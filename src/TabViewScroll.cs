@@ -5,8 +5,9 @@ using UnityEngine.UI;
 using SLua;
 
 /// <summary>
-/// Pages side by side in a ScrollRect's content, one page width apart. A drag moves the content;
-/// at its end a quick long swipe goes one page on, otherwise the nearest page is eased in.
+/// Pages side by side in a ScrollRect's content, one page width apart. The ScrollRect moves the
+/// content on a drag; at its end a quick long swipe goes one page on, otherwise the nearest page
+/// is eased in.
 /// </summary>
 [CustomLuaClass]
 public class TabViewScroll : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandler
@@ -37,7 +38,6 @@ public class TabViewScroll : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
     int _currentPage;
     bool _lerp;
     Vector2 _lerpTo;
-    bool _dragging;
     float _timeStamp;
     Vector2 _startPosition;
 
@@ -58,12 +58,24 @@ public class TabViewScroll : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
         _container = _scrollRect.content;
         _pageCount = _container.childCount;
         SetInspector();
+        HookButtons();
+        SetPage(startingPage);
+    }
+
+    /// <summary>Puts the buttons' listeners back that OnDisable took off, once Start has run.</summary>
+    void OnEnable()
+    {
+        if (_container != null)
+            HookButtons();
+    }
+
+    void HookButtons()
+    {
         SetButtonsPosition();
         if (prevButton != null)
             prevButton.GetComponent<Button>().onClick.AddListener(PreviousScreen);
         if (nextButton != null)
             nextButton.GetComponent<Button>().onClick.AddListener(NextScreen);
-        SetPage(startingPage);
     }
 
     public void IL_Update()
@@ -194,22 +206,19 @@ public class TabViewScroll : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
     public void OnBeginDrag(PointerEventData eventData)
     {
         _lerp = false;
-        _dragging = true;
         _timeStamp = Time.time;
         _startPosition = _container.anchoredPosition;
         if (OnBeginDragListener != null)
             OnBeginDragListener(_currentPage);
     }
 
+    /// <summary>The ScrollRect beside it moves the content.</summary>
     public void OnDrag(PointerEventData eventData)
     {
-        if (_dragging)
-            _container.anchoredPosition += new Vector2(eventData.delta.x, 0);
     }
 
     public void OnEndDrag(PointerEventData eventData)
     {
-        _dragging = false;
         float difference = _startPosition.x - _container.anchoredPosition.x;
         if (Time.time - _timeStamp < fastSwipeThresholdTime && Mathf.Abs(difference) > fastSwipeThresholdDistance)
         {

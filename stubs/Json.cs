@@ -18,7 +18,14 @@ public class JSONObject
     /// <summary>Parses a JSON object; anything else gives an empty one.</summary>
     public JSONObject(string str)
     {
-        obj = (string.IsNullOrEmpty(str) ? null : JsonNode.Parse(str) as JsonObject) ?? new JsonObject();
+        try
+        {
+            obj = string.IsNullOrEmpty(str) ? null : JsonNode.Parse(str) as JsonObject;
+        }
+        catch (JsonException)
+        {
+        }
+        obj = obj ?? new JsonObject();
     }
 
     public void AddField(string name, string val) { obj[name] = val; }

@@ -1,7 +1,8 @@
-// Replacement for the iTween tweening library: what LabelRunning2 calls (ValueTo, Hash, Stop,
-// EaseType). A value tween lives on its target as a component; each frame it sends its onupdate
-// method the eased value, and at the end its oncomplete method, through SendMessage. Easing is the
-// usual curve of each name; spring eases out elastically and punch runs linearly.
+// Replacement for the iTween tweening library: what LabelRunning2 calls (ValueTo, ScaleTo, Hash,
+// Stop, EaseType). A tween lives on its target as a component. Each frame a value tween sends its
+// onupdate method the eased value, and at the end its oncomplete method, through SendMessage; a
+// scale tween sets the target's local scale. Easing is the usual curve of each name; spring eases
+// out elastically and punch runs linearly.
 using System;
 using System.Collections;
 using UnityEngine;
@@ -27,6 +28,8 @@ public class iTween : MonoBehaviour
     float from, to, time, elapsed;
     EaseType ease;
     string onupdate, oncomplete;
+    bool scale;
+    Vector3 fromScale, toScale;
 
     public static Hashtable Hash(params object[] args)
     {
@@ -49,6 +52,22 @@ public class iTween : MonoBehaviour
         tween.oncomplete = args["oncomplete"] as string;
     }
 
+    /// <summary>Eases the target's local scale to scale over time; it replaces an earlier scale tween.</summary>
+    public static void ScaleTo(GameObject target, Vector3 scale, float time)
+    {
+        foreach (iTween old in target.GetComponents<iTween>())
+        {
+            if (old.scale)
+                DestroyImmediate(old);
+        }
+        iTween tween = target.AddComponent<iTween>();
+        tween.scale = true;
+        tween.fromScale = target.transform.localScale;
+        tween.toScale = scale;
+        tween.time = time;
+        tween.ease = EaseType.easeOutExpo;
+    }
+
     public static void Stop(GameObject target)
     {
         foreach (iTween tween in target.GetComponents<iTween>())
@@ -59,6 +78,8 @@ public class iTween : MonoBehaviour
     {
         elapsed += Time.deltaTime;
         float t = time > 0f ? Mathf.Clamp01(elapsed / time) : 1f;
+        if (scale)
+            transform.localScale = fromScale + (toScale - fromScale) * Ease(ease, t);
         if (onupdate != null)
             gameObject.SendMessage(onupdate, from + (to - from) * Ease(ease, t));
         if (t >= 1f)

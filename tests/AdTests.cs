@@ -181,6 +181,8 @@ public class AdTests : IDisposable
         Assert.Equal(("app1", "ch1", true), (ATSDKAPI.appId, ATSDKAPI.channel, ATSDKAPI.logDebug));
         TopOnAdManager.initCustomMap("{\"a\":\"1\",\"b\":2}");
         Assert.Equal(new Dictionary<string, string> { { "a", "1" }, { "b", "2" } }, ATSDKAPI.customMap);
+        TopOnAdManager.initCustomMap("{level:12");
+        Assert.Empty(ATSDKAPI.customMap);
         TopOnAdManager.setCustomDataForPlacementID("{\"c\":\"3\"}", "feed9");
         Assert.Equal("3", ATSDKAPI.placementCustomData["feed9"]["c"]);
         TopOnAdManager.setChannel("ch2");

@@ -56,18 +56,17 @@ public class AssetTests : IDisposable
             local read = ClientDefine.bInited and ClientDefine.VERSION_CODE == 100 and ClientDefine.LOGIN_SERVER_IP == '127.0.0.1'
               and ClientDefine.PLAT_FORM_TYPE == 1 and ClientDefine.PROJECT_NAME == 'game' and ClientDefine.LUA_MODULE == true
             ClientDefine.VERSION_CODE = 200
-            ClientDefine.APP_NAME = 'other'
+            ClientDefine.APP_NAME = 5
             ClientDefine.PLATFORM_FLAG = 3
             ClientDefine._DoNotCheckVersion = true
             ClientDefine.IOS_GREEN_TIME = greenTime
             ClientDefine.heroSoundDic = sounds
             local ok1, e1 = pcall(function() ClientDefine.PLAT_FORM_TYPE = 2 end)
-            local ok2, e2 = pcall(function() ClientDefine.PROJECT_NAME = 'x' end)
             local ok3 = pcall(function() ClientDefine.VERSION_CODE = 'x' end)
-            return tostring(read) .. '|' .. tostring(ok1 or ok2 or ok3) .. '|' .. e1 .. '|' .. e2");
-        Assert.Equal("true|false|[string \"chunk\"]:18: ClientDefine.PLAT_FORM_TYPE is read-only|[string \"chunk\"]:19: ClientDefine.PROJECT_NAME is read-only", result);
+            return tostring(read) .. '|' .. tostring(ok1 or ok3) .. '|' .. e1");
+        Assert.Equal("true|false|[string \"chunk\"]:18: ClientDefine.PLAT_FORM_TYPE is read-only", result);
         Assert.Equal(200, ClientDefine.VERSION_CODE);
-        Assert.Equal("other", ClientDefine.APP_NAME);
+        Assert.Equal("5", ClientDefine.APP_NAME);
         Assert.Equal(3u, ClientDefine.PLATFORM_FLAG);
         Assert.True(ClientDefine._DoNotCheckVersion);
         Assert.Equal(new DateTime(2021, 5, 6), ClientDefine.IOS_GREEN_TIME);

@@ -70,10 +70,11 @@ public class GameTests
         go.SendMessage("OnCollisionEnter2D", new Collision2D(planeB));
         go.SendMessage("OnCollisionEnter2D", new Collision2D(dead));
         go.SendMessage("OnCollisionEnter2D", new Collision2D(dead));
+        go.SendMessage("OnCollisionEnter2D", new Collision2D(planeB));
         Host.Run("monkey:AddForce(0, 300)");
         Assert.Equal(Vector2.zero, go.GetComponent<Rigidbody2D>().velocity);
         Assert.True(go.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("Die"));
-        Assert.Equal("air0,ground0,planeA,score1,air1,ground1,planeA,ground1,planeB (UnityEngine.GameObject),score2,over2|false|true|2",
+        Assert.Equal("air0,ground0,planeA,score1,air1,ground1,planeA,ground1,planeB (UnityEngine.GameObject),score2,over2,ground2,planeB (UnityEngine.GameObject)|false|true|2",
             Host.Run("return table.concat(monkeyEvents, ',') .. '|' .. tostring(monkey.isGame) .. '|' .. tostring(monkey.isGround) .. '|' .. monkey.score"));
         Object.Destroy(go);
     }

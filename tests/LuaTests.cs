@@ -56,7 +56,7 @@ public class LuaTests
             done2 = 0
             bm2.isWord = true
             bm2:ResetData({x=0,y=0,z=0}, {x=0,y=10,z=0}, {x=10,y=10,z=0}, {x=10,y=0,z=0}, 1, 0)
-            bm2:SetComplete(1, 'two')
+            bm2:SetComplete(1)
             bm2.OnComplete = function(obj, i, s) done2 = done2 + i end
             bm2:StartMove()");
         Host.Frames(2, 0.25f);
@@ -100,8 +100,10 @@ public class LuaTests
             local ok2, e2 = pcall(function() bad.StartMove() end)
             local ok3, e3 = pcall(function() bad.isWord = 'yes' end)
             local ok4, e4 = pcall(function() bad.nothing = 1 end)
-            return tostring(ok1 or ok2 or ok3 or ok4) .. '|' .. e1 .. '|' .. e2 .. '|' .. e3 .. '|' .. e4");
-        Assert.Equal("false|arg 2 expect number, but get string|arg 1 expect self, but get no value|arg 2 expect boolean, but get string|[string \"chunk\"]:5: BezierMove has no member nothing", msg);
+            local ok5, e5 = pcall(function() ClientDefine.PROJECT_NAME = 'x' end)
+            return tostring(ok1 or ok2 or ok3 or ok4 or ok5) .. '|' .. e1 .. '|' .. e2 .. '|' .. e3 .. '|' .. e4 .. '|' .. e5");
+        Assert.Equal("false|arg 2 expect number, but get string|arg 1 expect self, but get no value|arg 2 expect boolean, but get string|[string \"chunk\"]:5: BezierMove has no member nothing|[string \"chunk\"]:6: ClientDefine.PROJECT_NAME is read-only", msg);
+        Assert.Equal("game", ClientDefine.PROJECT_NAME);
         Assert.Equal(true, Host.Run("bad.isWord = true return bad.isWord"));
         Assert.Throws<Exception>(() => Host.Run("error('from lua')"));
         Object.Destroy(go);

@@ -135,15 +135,18 @@ public class UiTests
         Assert.Equal(new Vector2(-200, 0), content.anchoredPosition);
         Assert.Equal("on", icons.GetChild(2).GetComponent<Image>().sprite.name);
 
+        root.GetComponent<ScrollRect>().vertical = false;
         tab.OnBeginDrag(Pointer(0, 0));
-        tab.OnDrag(Pointer(60, 0));
-        Assert.Equal(-140f, content.anchoredPosition.x);
+        foreach (IDragHandler handler in root.gameObject.GetComponents<IDragHandler>())
+            handler.OnDrag(Pointer(60, 10));
+        Assert.Equal(new Vector2(-140, 0), content.anchoredPosition);
         tab.OnEndDrag(Pointer(0, 0));
         Host.Frames(30, 0.05f);
         Assert.Equal(-100f, content.anchoredPosition.x);
 
         Host.Set("slow", Pointer(30, 0));
         Host.Run("tab:OnBeginDrag(slow) tab:OnDrag(slow)");
+        root.GetComponent<ScrollRect>().OnDrag(Pointer(30, 0));
         Host.Frames(5, 0.1f);
         Host.Run("tab:OnEndDrag(slow)");
         Host.Frames(30, 0.05f);
@@ -157,8 +160,12 @@ public class UiTests
         next.GetComponent<Button>().onClick.Invoke();
         tabs.GetChild(2).GetComponent<Button>().onClick.Invoke();
         Host.Frames(30, 0.05f);
-        Assert.Equal("2,begin2,1,begin1,0,1,2,1", Host.Run("return table.concat(pages, ',')"));
         Assert.Equal(-100f, content.anchoredPosition.x, 0);
+        tab.enabled = false;
+        tab.enabled = true;
+        next.GetComponent<Button>().onClick.Invoke();
+        tabs.GetChild(0).GetComponent<Button>().onClick.Invoke();
+        Assert.Equal("2,begin2,1,begin1,0,1,2,1,2,0", Host.Run("return table.concat(pages, ',')"));
         Object.Destroy(root.gameObject);
     }
 
@@ -176,18 +183,21 @@ public class UiTests
             runner.EaseType = 0
             runner.RunningScale = 2
             runner.DefaultScale = 1
-            runner.ScaleTime = 0.2
+            runner.ScaleTime = 0.5
             runner.onFinished = function() finished = finished + 1 end
             runner:SetValue(10)
             runner:ToValue(110)");
         Assert.Equal("10", text.text);
         Host.Frames(1, 0.25f);
         Assert.Equal("16", text.text);
-        Assert.Equal(2f, text.transform.localScale.x);
+        Assert.InRange(text.transform.localScale.x, 1.5f, 1.99f);
         Host.Frames(1, 0.25f);
         Assert.Equal("35", text.text);
+        Assert.Equal(2f, text.transform.localScale.x);
         Host.Frames(3, 0.25f);
         Assert.Equal("110", text.text);
+        Assert.InRange(text.transform.localScale.x, 1.01f, 1.5f);
+        Host.Frames(2, 0.25f);
         Assert.Equal(1f, text.transform.localScale.x);
         Assert.Equal(true, Host.Run("return finished == 1 and runner.EaseType == 0 and runner.RunTime == 1 and runner.TargetLabel == runnerText"));
 

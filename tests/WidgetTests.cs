@@ -181,13 +181,14 @@ public class WidgetTests
         var got = new List<string>();
         new Timer(0.5f, () => got.Add("once"));
         new PeriodicTimer(0.2f, () => got.Add("three"), 0.2f, 1, 3);
-        new PeriodicTimer(0f, () => got.Add("clock"), 0f, 2, 2);
+        new PeriodicTimer(0.3f, () => got.Add("clock"), 0f, 2, 2);
         new Timer(0.1f, () => { throw new InvalidOperationException("boom"); });
         string log = Host.Log(() => Host.Frames(10, 0.1f));
         Assert.Contains("boom", log);
         Assert.Single(got, "once");
         Assert.Equal(3, got.FindAll(s => s == "three").Count);
-        Assert.Equal(2, got.FindAll(s => s == "clock").Count);
+        Assert.DoesNotContain("clock", got);
+        Assert.True(Host.Until(() => got.FindAll(s => s == "clock").Count == 2));
     }
 
     [Fact]

@@ -282,9 +282,9 @@ namespace SLua
         public static bool checkType(IntPtr l, int p, out string v)
         {
             Lua lua = L(l);
-            if (lua.IsNil(p))
+            if (lua.IsNoneOrNil(p))
                 v = null;
-            else if (lua.Type(p) == LuaType.String)
+            else if (lua.IsStringOrNumber(p))
                 v = lua.ToString(p, false);
             else
                 throw wrongType(l, p, "string");

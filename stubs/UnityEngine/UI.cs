@@ -171,9 +171,17 @@ namespace UnityEngine.UI
         public ButtonClickedEvent onClick = new ButtonClickedEvent();
     }
 
-    public class ScrollRect : UIBehaviour
+    /// <summary>Moves its content by each drag's delta, along the axes it scrolls on.</summary>
+    public class ScrollRect : UIBehaviour, IDragHandler
     {
         public RectTransform content;
+        public bool horizontal = true;
+        public bool vertical = true;
+
+        public void OnDrag(PointerEventData eventData)
+        {
+            content.anchoredPosition += new Vector2(horizontal ? eventData.delta.x : 0f, vertical ? eventData.delta.y : 0f);
+        }
     }
 }
 
