@@ -88,10 +88,11 @@ public class BezierMove : MonoBehaviour
                 path_bezier.GetPointAtTime(curTime / costTime, out post);
                 if (isWord)
                 {
-                    this.transform.position = post;
-
+                    // It turns toward the new point before moving onto it.
                     if (isRotate)
                         this.transform.LookAt(post);
+
+                    this.transform.position = post;
                 }
                 else
                 {

@@ -85,10 +85,11 @@ public class BezierMoveTwo : MonoBehaviour
 
                 if (isWord)
                 {
-                    this.transform.position = post;
-
+                    // It turns toward the new point before moving onto it.
                     if (isRotate)
                         this.transform.LookAt(post);
+
+                    this.transform.position = post;
                 }
                 else
                 {

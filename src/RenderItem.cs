@@ -8,7 +8,8 @@ public class RenderItem : MonoBehaviour {
 	public static RenderItem Get(GameObject go){
 		// The component is reused if present. DisallowMultipleComponent keeps it to one per
 		// object.
-		return go.GetComponent<RenderItem>() ?? go.AddComponent<RenderItem>();
+		RenderItem item = go.GetComponent<RenderItem>();
+		return item != null ? item : go.AddComponent<RenderItem>();
 	}
 
 	public string GetParam(int index){

@@ -66,8 +66,8 @@ public class RotationMono : MonoBehaviour {
 			curDir = (Time.frameCount % 2 == 0)? -1:1;
 		}
 
-        // curDir is folded into the speeds only here. Speeds passed later through SetSpeed are
-        // used as given, sign included.
+        // curDir is folded into the speeds here, and SetDir and ChangeDir turn them round. Speeds
+        // passed later through SetSpeed are used as given, sign included.
         speed1 *= curDir;
         speed2 *= curDir;
         speed3 *= curDir;
@@ -114,11 +114,15 @@ public class RotationMono : MonoBehaviour {
 	/// </summary>
 	/// <param name="dir">Dir. 1:逆时针  -1: 顺时针</param>
 	public void SetDir(int dir){
-		curDir = dir;
+		if (dir != curDir)
+			ChangeDir();
 	}
 
 	public void ChangeDir(){
 		curDir *= -1;
+		speed1 = -speed1;
+		speed2 = -speed2;
+		speed3 = -speed3;
 	}
 
 	void UpdateRotation(Transform target, float fAngle){		
@@ -157,8 +161,8 @@ public class RotationMono : MonoBehaviour {
 		if (target1 != null) {
 
 			if (bSleep1) {
-				// The target spins until the accumulated angle (before virusSpeedRate) reaches
-				// fDuration, then pauses.
+				// The target spins until the accumulated angle (before virusSpeedRate, either
+				// way round) reaches fDuration, then pauses.
 				if (fAngleCount1 >= fDuration1) {
 
 					fSleepCount1 += Time.deltaTime;
@@ -172,7 +176,7 @@ public class RotationMono : MonoBehaviour {
 				} 
 				else {
 					curSpeed1 = UpdateSpeed (curSpeed1, speed1, changeSpeed);
-					fAngleCount1 += Time.deltaTime * curSpeed1;
+					fAngleCount1 += Time.deltaTime * Mathf.Abs(curSpeed1);
 					UpdateRotation (target1, Time.deltaTime * curSpeed1);
 				}
 			} 
@@ -197,7 +201,7 @@ public class RotationMono : MonoBehaviour {
 				} 
 				else {
 					curSpeed2 = UpdateSpeed (curSpeed2, speed2, changeSpeed);
-					fAngleCount2 += Time.deltaTime * curSpeed2;
+					fAngleCount2 += Time.deltaTime * Mathf.Abs(curSpeed2);
 					UpdateRotation (target2, Time.deltaTime * curSpeed2);
 				}
 			} 
@@ -222,7 +226,7 @@ public class RotationMono : MonoBehaviour {
 				} 
 				else {
 					curSpeed3 = UpdateSpeed (curSpeed3, speed3, changeSpeed);
-					fAngleCount3 += Time.deltaTime * curSpeed3;
+					fAngleCount3 += Time.deltaTime * Mathf.Abs(curSpeed3);
 					UpdateRotation (target3, Time.deltaTime * curSpeed3);
 				}
 			} 

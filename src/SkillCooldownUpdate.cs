@@ -43,7 +43,6 @@ public class SkillCooldownUpdate : MonoBehaviour {
 
     private void Update() {
 		if(!bStart)return;
-       if(textLabel == null)return;
 
         if (currentTime <= 0)
         {
@@ -75,11 +74,13 @@ public class SkillCooldownUpdate : MonoBehaviour {
             if (currentTime <= arriveTime)
             {
                 bArrive = true;
-                OnArrive(this.gameObject);
+                if (OnArrive != null)
+                    OnArrive(this.gameObject);
             }
         }
         
-        textLabel.text = strCd;
+        if (textLabel != null)
+            textLabel.text = strCd;
 
         if (cdImage != null)
         {

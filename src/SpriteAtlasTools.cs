@@ -127,8 +127,9 @@ public class SpriteAtlasTools : Utils.Singleton<SpriteAtlasTools>
                                 asset.AssetManager.getInstance().minusAssetbundleRefCount(checkedPath, 1);
                                 SpriteAtlas atlas = (SpriteAtlas)asset.AssetManager.getInstance().getAsset(checkedPath, true);
                                 // Caching under the tag lets SetSprite and Update find the atlas
-                                // when the tag equals the atlas name.
-                                _mapAtlas[tag] = atlas;
+                                // when the tag equals the atlas name. A failed load is not cached.
+                                if (atlas != null)
+                                    _mapAtlas[tag] = atlas;
                                 action(atlas);
                             });
     }
@@ -181,6 +182,18 @@ public class SpriteAtlasTools : Utils.Singleton<SpriteAtlasTools>
     /// </summary>
     public void SetSprite(Image image, string atlasName, string spriteName)
     {
+        // A newer request replaces any the image still has pending, on any atlas.
+        foreach (List<ImageAndName> waiting in _mapWaitList.Values)
+        {
+            for (int i = waiting.Count - 1; i >= 0; i--)
+            {
+                if (waiting[i].image == image)
+                {
+                    waiting[i].bUsing = false;
+                    waiting.RemoveAt(i);
+                }
+            }
+        }
         if (_mapAtlas.ContainsKey(atlasName))
         {
             image.sprite = _mapAtlas[atlasName].GetSprite(spriteName);
@@ -222,7 +235,10 @@ public class SpriteAtlasTools : Utils.Singleton<SpriteAtlasTools>
                                                 {
                                                     _mapAtlas.Add(atlasName, atlasTobe2);
                                                 }
-                                                if (image != null)
+                                                // Only while this request is still the image's
+                                                // pending one; a newer request may have replaced it.
+                                                List<ImageAndName> waiting;
+                                                if (image != null && _mapWaitList.TryGetValue(atlasName, out waiting) && waiting.Exists(w => w.image == image && w.name == spriteName))
                                                     image.sprite = atlasTobe2.GetSprite(spriteName);
                                             }
                                             else

@@ -121,6 +121,11 @@ public class AssetTests : IDisposable
         Host.Frames(2);
         Assert.Equal("y", other.sprite.name);
         Assert.False(asset.AssetManager.getInstance().isAssetbundleLoaded("SpritAtlas/Common/stream.spriteatlas"));
+        // A newer sprite from a cached atlas stands when the atlas of an older request loads.
+        tools.SetSprite(other, "late", "z");
+        tools.SetSprite(other, "stream", "x");
+        Host.Frames(2);
+        Assert.Equal("x", other.sprite.name);
 
         asset.AssetManager.getInstance().loadAssetAsync("SpritAtlas/Common/stream.spriteatlas", null);
         Host.Frames(1);
@@ -200,6 +205,16 @@ public class AssetTests : IDisposable
         Host.Frames(20, 0.1f);
         Assert.Equal(3, playing().Length);
         sfx.Stop();
+
+        // The pool goes with its object, and a new one plays on sources of its own.
+        sfx.Play("boom", 5f);
+        UnityEngine.Object.Destroy(sfx.gameObject);
+        Host.Frames(1);
+        sfx = new GameObject("sfx2").AddComponent<QuanoRia_SoundEffect>();
+        sfx.Play("boom");
+        sfx.Play("boom", 5f);
+        Assert.Equal(2, playing().Length);
+        UnityEngine.Object.Destroy(sfx.gameObject);
     }
 
     [Fact]

@@ -55,12 +55,15 @@ public class LuaTests
         Host.Run(@"
             done2 = 0
             bm2.isWord = true
+            bm2.isRotate = true
             bm2:ResetData({x=0,y=0,z=0}, {x=0,y=10,z=0}, {x=10,y=10,z=0}, {x=10,y=0,z=0}, 1, 0)
             bm2:SetComplete(1)
             bm2.OnComplete = function(obj, i, s) done2 = done2 + i end
             bm2:StartMove()");
         Host.Frames(2, 0.25f);
         Assert.Equal(new Vector3(5, 7.5f, 0), go.transform.position);
+        // It faces the step from the point at t 0.25, (1.5625, 5.625).
+        Assert.True(Vector3.Distance(new Vector3(3.4375f, 1.875f, 0).normalized, go.transform.rotation * Vector3.forward) < 0.001f);
         Host.Frames(4, 0.25f);
         Assert.Equal(1L, Host.Run("return done2"));
         Object.Destroy(go);

@@ -54,11 +54,14 @@ public class MotionTests
         go.transform.SetParent(parent.transform, false);
         BezierMove move = go.AddComponent<BezierMove>();
         move.isWord = true;
+        move.isRotate = true;
         move.ResetData(Vector3.zero, Vector3.zero, new Vector3(10, 0, 0), 0.5f, 0f);
         move.StartMove();
         Host.Frames(3, 0.25f);
         Near(new Vector3(10, 0, 0), go.transform.position);
         Near(new Vector3(-90, 0, 0), go.transform.localPosition);
+        // The last step, from 2.5 to 10, points along x.
+        Near(Vector3.right, go.transform.rotation * Vector3.forward);
         Object.Destroy(parent);
     }
 
@@ -106,6 +109,23 @@ public class MotionTests
         // 20 degrees counted (before the rate): a pause of 1 s, halved by the rate.
         Host.Frames(5, 0.1f);
         Near(55f, go.transform.localEulerAngles.z);
+        Host.Frames(1, 0.1f);
+        Near(75f, go.transform.localEulerAngles.z);
+
+        // ChangeDir turns the target speed round, so the speed ramps back through zero. The angle
+        // turned either way counts toward the next pause.
+        rot.ChangeDir();
+        Host.Frames(3, 0.1f);
+        Near(75f, go.transform.localEulerAngles.z);
+        Host.Frames(3, 0.1f);
+        Near(75f, go.transform.localEulerAngles.z);
+        rot.SetSleepTime(1000, 1, 1);
+        rot.SetCurSpeed(-100);
+        rot.SetDir(-1);
+        Host.Frames(1, 0.1f);
+        Near(55f, go.transform.localEulerAngles.z);
+        rot.SetDir(1);
+        rot.SetCurSpeed(100);
         Host.Frames(1, 0.1f);
         Near(75f, go.transform.localEulerAngles.z);
         Object.Destroy(go);

@@ -254,6 +254,11 @@ namespace sound
             {
                 en.Current.Key.Stop();
             }
+
+            // The sources go with the object, so a later instance starts a pool of its own.
+            _listAudioMono.Clear();
+            _autoDestroyAudioMono.Clear();
+            _dicName.Clear();
         }
 
         /// <summary>
