@@ -184,7 +184,7 @@ namespace sound
                 }
                 else
                 {
-                    AudioClip clip = Resources.Load<AudioClip>(strSoundName) as AudioClip;
+                    AudioClip clip = Resources.Load<AudioClip>(strSoundName);
                     SoundLoadCallback(csAudio, clip);
                 }
             }
