@@ -36,8 +36,7 @@ public class Banner
             AnyThinkAds.Api.ATBannerAd.Instance.setListener(bannerCallback);
         }
         System.Collections.Generic.Dictionary<string, object> extraWithSize = new System.Collections.Generic.Dictionary<string, object>();
-        ATSize atSize = new ATSize(width, height, false);
-        atSize = new ATSize(width, height, true);
+        ATSize atSize = new ATSize(width, height, true);
         extraWithSize.Add(AnyThinkAds.Api.ATBannerAdLoadingExtra.kATBannerAdLoadingExtraBannerAdSizeStruct, atSize);
         extraWithSize.Add(AnyThinkAds.Api.ATBannerAdLoadingExtra.kATBannerAdLoadingExtraAdaptiveWidth, atSize.width);
         extraWithSize.Add(AnyThinkAds.Api.ATBannerAdLoadingExtra.kATBannerAdLoadingExtraAdaptiveOrientation, AnyThinkAds.Api.ATBannerAdLoadingExtra.kATBannerAdLoadingExtraAdaptiveOrientationPortrait);

@@ -41,10 +41,7 @@ public class Feed
 		}
 
 		Dictionary<string, object> localExtra = new Dictionary<string, object>();
-		ATSize size = new ATSize(width, height,false);
-		// This second size replaces the one built on the line above, so only the two-argument
-		// constructor's result is sent with the request.
-		size = new ATSize(width, height);
+		ATSize size = new ATSize(width, height);
 		localExtra.Add(ATNativeAdLoadingExtra.kATNativeAdLoadingExtraNativeAdSizeStruct, size);
 
 		ATNativeAd.Instance.loadNativeAd(mPlacementId_native_all,localExtra);
