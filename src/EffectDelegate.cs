@@ -2,7 +2,7 @@ using UnityEngine;
 using effect;
 
 /// <summary>
-/// 特效代理 (take on effect agent)
+/// 特效代理 (effect delegate)
 /// </summary>
 public class EffectDelegate {
     public delegate void OnEffectEvent(EffectObject pEffectObject);
